@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class eat : MonoBehaviour
+{
+    public int apples;
+
+    void Update()
+    {
+        // Keeps the local count in step with storage so that adding one here does not overwrite
+        // catches saved by other items.
+        if(PlayerPrefs.HasKey ("apples"))
+        {
+            apples = PlayerPrefs.GetInt("apples");
+          
+            
+        }
+    }
+    
+    void OnTriggerEnter2D(Collider2D other){
+        if(other.tag == "Player"){
+        // Destroy is delayed until the end of the frame, so the lines after it still run.
+        Destroy(gameObject);
+        
+        apples = apples + 1;
+        PlayerPrefs.SetInt("apples", apples);
+        PlayerPrefs.Save();
+        }
+       
+    }
+    
+}
