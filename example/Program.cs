@@ -127,11 +127,7 @@ public class World
         for (var i = (int)Math.Round(seconds / Time.fixedDeltaTime); i > 0; i--) Frame();
     }
 
-    public void Tap(string name, string method)
-    {
-        Find(name).SendMessage(method);
-        GameObject.EndFrame();
-    }
+    public void Tap(string name, string method) => Find(name).SendMessage(method);
 
     public void Touch(string a, string b)
     {
