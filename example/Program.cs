@@ -152,6 +152,8 @@ public class World
             $"time {Time.time:F2} timeScale {Time.timeScale} volume {AudioListener.volume} scene {SceneManager.lastLoaded}"));
     }
 
+    const string usage = "; try wait S, tap OBJECT METHOD, touch A B, tilt X, show";
+
     public void Command(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -165,12 +167,12 @@ public class World
                 case "touch": Touch(words[1], words[2]); break;
                 case "tilt": Input.acceleration = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), 0, 0); break;
                 case "show": Show(); break;
-                default: Console.WriteLine("unknown command " + words[0] + "; try wait S, tap OBJECT METHOD, touch A B, tilt X, show"); break;
+                default: Console.WriteLine("unknown command " + words[0] + usage); break;
             }
         }
         catch (IndexOutOfRangeException)
         {
-            Console.WriteLine("missing word; try wait S, tap OBJECT METHOD, touch A B, tilt X, show");
+            Console.WriteLine("missing word" + usage);
         }
         catch (Exception e) when (e is ArgumentException || e is MissingMethodException || e is FormatException)
         {
