@@ -6,8 +6,7 @@ public class eat : MonoBehaviour
 
     void Update()
     {
-        // Keeps the local count in step with storage so that adding one here does not overwrite
-        // catches saved by other items.
+        // Keeps the local count in step with storage.
         if(PlayerPrefs.HasKey ("apples"))
         {
             apples = PlayerPrefs.GetInt("apples");
@@ -21,7 +20,7 @@ public class eat : MonoBehaviour
         // Destroy is delayed until the end of the frame, so the lines after it still run.
         Destroy(gameObject);
         
-        apples = apples + 1;
+        apples = PlayerPrefs.GetInt("apples") + 1;
         PlayerPrefs.SetInt("apples", apples);
         PlayerPrefs.Save();
         }

@@ -17,7 +17,7 @@ public class getcoin : MonoBehaviour
         /// </summary>
         void OnTriggerEnter2D(Collider2D other){
             if(other.tag == "Player"){
-                coinss = coinss + 1;
+                coinss = PlayerPrefs.GetInt("coinss") + 1;
                 PlayerPrefs.SetInt("coinss", coinss);
                 PlayerPrefs.Save();
             Destroy(gameObject);

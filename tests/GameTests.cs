@@ -77,6 +77,8 @@ public class GameTests
         world.Touch("Apple(Clone)", "Player");
         Assert.Equal(1, Clones("Apple"));
         Assert.Equal(5, Saved("apples"));
+        world.Touch("Apple(Clone)", "Player");
+        Assert.Equal(6, Saved("apples"));
     }
 
     [Fact]
@@ -91,13 +93,15 @@ public class GameTests
     [Fact]
     public void CatchingACoinSavesOneMoreAndFinishRemovesItWithNone()
     {
-        world.Wait(2.04f);
+        world.Wait(4.1f);
         world.Touch("Coin(Clone)", "Floor");
-        Assert.Equal(1, Clones("Coin"));
+        Assert.Equal(2, Clones("Coin"));
         Assert.False(PlayerPrefs.HasKey("coinss"));
         world.Touch("Coin(Clone)", "Player");
-        Assert.Equal(0, Clones("Coin"));
+        Assert.Equal(1, Clones("Coin"));
         Assert.Equal(1, Saved("coinss"));
+        world.Touch("Coin(Clone)", "Player");
+        Assert.Equal(2, Saved("coinss"));
     }
 
     [Fact]
