@@ -71,7 +71,7 @@ PlayerPrefs.Save();
 
     void FixedUpdate()
     {
-        // horizontal is filled only on Android and is not read anywhere in the code shown.
+        // horizontal is filled only on Android and is not read anywhere.
         if(Application.platform == RuntimePlatform.Android)
         {
             horizontal = Input.acceleration.x ;
